@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum GameAnalytics_Events
+{
+    InAppPurchased, LevelEnded, LevelStarted, VehicleSelected
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Held by GameManager.gameOverState; no state is read yet.
+/// </summary>
+public enum GameOverState
+{
+}
