@@ -12,7 +12,7 @@ public class BulletHit : MonoBehaviour {
 	
 	}
 
-	void onTriggerEnter(Collider C){
+	void OnTriggerEnter(Collider C){
 		Debug.Log(C.tag);
 		// Either tag counts as a hit; only a log is written.
 		if(C.gameObject.tag == "Enemy" || C.gameObject.tag == "Head" ){

@@ -174,7 +174,7 @@ public class CarInOutControl : MonoBehaviour {
 			//Car number 8 charcter out controls
 			if(CarInTrigger.CarNumber == 8)
 			{
-				Character.transform.position = cube5.transform.position;
+				Character.transform.position = cube8.transform.position;
 				CarControls8.SetActive(false);
 				MainCameraCar8.SetActive(false);
 				GreenA8.GetComponent<SpriteRenderer>().sprite = GreenCircle;
@@ -194,7 +194,7 @@ public class CarInOutControl : MonoBehaviour {
 			//Car number 10 charcter out controls
 			if(CarInTrigger.CarNumber == 10)
 			{
-				Character.transform.position = cube5.transform.position;
+				Character.transform.position = cube10.transform.position;
 				CarControls10.SetActive(false);
 				MainCameraCar10.SetActive(false);
 				GreenA10.GetComponent<SpriteRenderer>().sprite = GreenCircle;

@@ -52,7 +52,7 @@ public class DetectPlayerCar : MonoBehaviour {
             }
         }
 
-        else if (Physics.Raycast(rightcorner.transform.position, leftcorner.transform.forward, out hit, distanceFromCar))//if the maincar is within distanceFromCar in front of the right corner then stop
+        else if (Physics.Raycast(rightcorner.transform.position, rightcorner.transform.forward, out hit, distanceFromCar))//if the maincar is within distanceFromCar in front of the right corner then stop
         {
             if (hit.transform.tag == "Maincar")
             {

@@ -108,9 +108,10 @@ public class GameCompleteScript : MonoBehaviour
 		timerTextFinal.SetActive(true);
 		timerTextFinal.GetComponent<Text>().text = 	timer.GetComponent<Text>().text;
 		timer.SetActive(false);
-		// With min and secnd both 0, this gives 0*3 + 180 + 2000 = 2180 plus the stored score.
-		// With 1:30 read, 90*3 + 90 + 2000 = 2360 plus the stored score. LevelComp never sets min
-		// or secnd, so they hold whatever an earlier LevelFail or TimeUp left there.
+		secnd =(int)(time.sec);
+		min = time.min;
+		// The time left earns the bonus: with 1:30 read, 90*3 + 90 + 2000 = 2360 plus the stored
+		// score.
 		scre=((min*60)+secnd)*3+(180-((min*60)+secnd))+2000+PlayerPrefs.GetInt("score");
 		// The done flag makes sure a repeated call cannot unlock or advance the level again. It
 		// also skips setScore, so the score is stored and time is frozen only on the first call.
