@@ -37,6 +37,20 @@ public class Play : IDisposable
 		for (int i = 0; i < count; i++) EngineHost.Frame();
 	}
 
+	// The gameplay scene for a stored level.
+	protected static void Level(int levelNo)
+	{
+		PlayerPrefs.SetInt("LevelNo", levelNo);
+		Load(3);
+	}
+
+	// Puts the object there and runs a frame, so the physics messages follow.
+	protected static void Move(string name, float x, float z)
+	{
+		Find(name).transform.position = new Vector3(x, 0, z);
+		Frames(1);
+	}
+
 	protected static GameObject Find(string name) { return EngineHost.Find(name); }
 	protected static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
 
