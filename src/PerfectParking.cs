@@ -105,6 +105,7 @@ public class PerfectParking : MonoBehaviour {
 		if (coll.gameObject.tag == "park1") {
 			park1=false;
 			done=false;
+			parkingstart=false;
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
@@ -115,6 +116,7 @@ public class PerfectParking : MonoBehaviour {
 		if (coll.gameObject.tag == "park2") {
 			park2=false;
 			done=false;
+			parkingstart=false;
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
@@ -125,6 +127,7 @@ public class PerfectParking : MonoBehaviour {
 		if (coll.gameObject.tag == "park3") {
 			park3=false;
 			done=false;
+			parkingstart=false;
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
@@ -135,6 +138,7 @@ public class PerfectParking : MonoBehaviour {
 		if (coll.gameObject.tag == "park4") {
 			park4=false;
 			done=false;
+			parkingstart=false;
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
