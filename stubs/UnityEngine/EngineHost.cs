@@ -237,22 +237,23 @@ namespace UnityEngine
 			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
-				{
-					Collider a = live[i], b = live[j];
-					if (!a.Overlaps(b)) continue;
-					long key = a.id < b.id ? ((long)a.id << 32) | (uint)b.id : ((long)b.id << 32) | (uint)a.id;
-					now[key] = new Collider[] { a, b };
-					bool trigger = a.isTrigger || b.isTrigger;
-					if (!contacts.ContainsKey(key)) Touch(a, b, trigger ? "OnTriggerEnter" : "OnCollisionEnter");
-					else if (trigger) Touch(a, b, "OnTriggerStay");
-				}
-			foreach (KeyValuePair<long, Collider[]> old in contacts)
+					if (live[i].Overlaps(live[j]))
+						now[((long)Math.Min(live[i].id, live[j].id) << 32) | (uint)Math.Max(live[i].id, live[j].id)] = new Collider[] { live[i], live[j] };
+			Dictionary<long, Collider[]> before = contacts;
+			contacts = now;
+			foreach (KeyValuePair<long, Collider[]> old in before)
 			{
 				Collider a = old.Value[0], b = old.Value[1];
-				if (!now.ContainsKey(old.Key) && a && b && a.Live && b.Live)
+				if (!now.ContainsKey(old.Key) && a.Live && b.Live)
 					Touch(a, b, a.isTrigger || b.isTrigger ? "OnTriggerExit" : "OnCollisionExit");
 			}
-			contacts = now;
+			foreach (KeyValuePair<long, Collider[]> pair in now)
+			{
+				Collider a = pair.Value[0], b = pair.Value[1];
+				bool trigger = a.isTrigger || b.isTrigger;
+				if (!before.ContainsKey(pair.Key)) Touch(a, b, trigger ? "OnTriggerEnter" : "OnCollisionEnter");
+				else if (trigger) Touch(a, b, "OnTriggerStay");
+			}
 		}
 
 		static void Touch(Collider a, Collider b, string message)
