@@ -18,7 +18,6 @@ public class Play : IDisposable
 	{
 		EngineHost.Reset();
 		EngineHost.frameTime = 0.02f;
-		GoogleAnalyticsV4.sent.Clear();
 		Scenes.Register();
 		Console.SetOut(log);
 	}

@@ -94,6 +94,7 @@ namespace UnityEngine
 			doomed.Clear();
 			contacts.Clear();
 			PlayerPrefs.values.Clear();
+			GoogleAnalyticsV4.sent.Clear();
 			Input.touches.Clear();
 			Input.keysUp.Clear();
 			Input.held = Input.wasHeld = false;
