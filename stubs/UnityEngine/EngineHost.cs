@@ -203,9 +203,10 @@ namespace UnityEngine
 				object result = m.Invoke(b, m.GetParameters().Length == 1 ? new object[] { value } : null);
 				if (result is IEnumerator) b.StartCoroutine((IEnumerator)result);
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + key + ")");
+				Exception cause = e.InnerException ?? e;
+				Debug.Log(cause.GetType().Name + ": " + cause.Message + " (" + key + ")");
 			}
 			return true;
 		}
