@@ -118,9 +118,9 @@ public class GameCompleteScript : MonoBehaviour
 		if(!done)
 		{
 			// Because the test is <= 10, a stored value of 10 can still climb to 11.
-			if(PlayerPrefs.GetInt("UnLockedLevels")<=10)
+			if(PlayerPrefs.GetInt("UnLockedLevels",1)<=10)
 			{
-				int a = PlayerPrefs.GetInt("UnLockedLevels")+1;
+				int a = PlayerPrefs.GetInt("UnLockedLevels",1)+1;
 				PlayerPrefs.SetInt("UnLockedLevels",a);
 			}
 			setScore(scre);

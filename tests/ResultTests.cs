@@ -13,7 +13,7 @@ public class ResultTests : Play
 	public void LevelCompleteScoresTheTimeLeftAndUnlocksTheNextLevel()
 	{
 		PlayerPrefs.SetInt("score", 500);
-		Level(3);
+		Level(1);
 		Clock.min = 1;
 		Clock.sec = 30.5f;
 		Frames(1);
@@ -27,14 +27,16 @@ public class ResultTests : Play
 		Assert.Equal("2860", Get<Text>("Score").text);
 		Assert.Equal(2860, PlayerPrefs.GetInt("score"));
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Equal(1, PlayerPrefs.GetInt("UnLockedLevels"));
-		Assert.Equal(4, PlayerPrefs.GetInt("LevelNo"));
+		Assert.Equal(2, PlayerPrefs.GetInt("LevelNo"));
 		Assert.True(Find("NextBtn").activeSelf);
 		Assert.Equal("gamecompleteclip", Get<AudioSource>("SoundManager").lastOneShot.name);
 		Complete.LevelComp();
 		Assert.Equal(2860, PlayerPrefs.GetInt("score"));
-		Assert.Equal(4, PlayerPrefs.GetInt("LevelNo"));
-		Assert.Equal(1, PlayerPrefs.GetInt("UnLockedLevels"));
+		Assert.Equal(2, PlayerPrefs.GetInt("LevelNo"));
+		Game.NextLevelBtnClicked();
+		Frames(2);
+		Assert.False(Find("LevelLock2").activeSelf);
+		Assert.True(Find("LevelLock3").activeSelf);
 	}
 
 	[Fact]
