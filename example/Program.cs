@@ -1,12 +1,13 @@
 using System;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// Starts the game as Unity would: registers the scenes, loads scene 0 and runs the frame loop,
 /// turning each typed line into what a player does:
-///   &lt;object&gt; &lt;method&gt; [arg]   a tap on a button wired to that method
+///   &lt;object&gt; &lt;method&gt; [arg]   a tap on a button wired to that method (text stays text where it takes text)
 ///   move &lt;object&gt; &lt;x&gt; &lt;y&gt; &lt;z&gt;   the player walks or drives it there
 ///   wait &lt;seconds&gt;              frames run for that long
 ///   show &lt;object&gt;               whether it is active, where it is, and its Text
@@ -51,12 +52,22 @@ public static class Program
 		object value = null;
 		int number;
 		GameObject named = arg == null ? null : EngineHost.Find(arg);
-		if (arg != null && int.TryParse(arg, out number)) value = number;
+		if (arg != null && TakesText(target, method)) value = arg;
+		else if (arg != null && int.TryParse(arg, out number)) value = number;
 		else if (named != null && named.GetComponent<Button>() != null) value = named.GetComponent<Button>();
 		else if (named != null) value = named;
 		else value = arg;
 		target.SendMessage(method, value);
 		Settle();
+	}
+
+	// Whether a script of the object has that method taking text, as a mission button's SetMission does.
+	static bool TakesText(GameObject target, string method)
+	{
+		foreach (MonoBehaviour b in target.GetComponentsInChildren<MonoBehaviour>())
+			foreach (MethodInfo m in b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				if (b.gameObject == target && m.Name == method && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(string)) return true;
+		return false;
 	}
 
 	static void Move(string name, Vector3 to)

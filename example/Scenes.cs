@@ -52,6 +52,16 @@ public static class Scenes
 		return s;
 	}
 
+	// What a shot needs on a civilian: its death script, typing its objective with the sound.
+	static CivilianDeathScript Death(GameObject civilian, Text objective, TextTypingscript typing, SoundManager sound)
+	{
+		CivilianDeathScript death = civilian.AddComponent<CivilianDeathScript>();
+		death.objectivetext = objective;
+		death.typetext = typing;
+		death.sound = sound;
+		return death;
+	}
+
 	static void MainMenu()
 	{
 		GoogleAnalytics analytics = Make("GoogleAnalytics").AddComponent<GoogleAnalytics>();
@@ -103,7 +113,7 @@ public static class Scenes
 		s.loading = Make("Loading", null, false);
 	}
 
-	// The parking points each level needs: one more than the switches ArrowTarget lists for it.
+	// The parking points each level needs: one for each vehicle switch ArrowTarget lists for it, the last point's included.
 	static readonly int[] ParkingPoints = { 2, 1, 2, 1, 2, 2, 2, 2, 2, 9 };
 
 	static void Gameplay()
@@ -131,7 +141,7 @@ public static class Scenes
 		GameObject timerText = Make("TimerText");
 		timerText.AddComponent<Text>();
 		GameCompleteScript complete = Make("GameCompleteScript").AddComponent<GameCompleteScript>();
-		Timer timer = Make("Timer").AddComponent<Timer>();
+		Timer timer = timerText.AddComponent<Timer>();
 		timer.text = timerText;
 		timer.gamecompscript = complete;
 		complete.time = timer;
@@ -258,17 +268,17 @@ public static class Scenes
 			GameObject path = Make("Path" + i, null, false, -100 - 20 * i);
 			path.AddComponent<splineMove>().speed = 2;
 			path.AddComponent<MoveAnimator>();
-			Make("Standing" + i, path, false);
+			GameObject standing = Make("Standing" + i, path, false);
+			Make("StandingBones" + i, standing).AddComponent<Rigidbody>().isKinematic = true;
+			Death(standing, objective, typing, sound);
 			GameObject civilian = Make("Civilian" + i, path, true, 0, 0, 1, false, "civil");
 			civilian.AddComponent<Animation>();
 			civilian.AddComponent<Rigidbody>().isKinematic = true;
 			Make("Bones" + i, civilian).AddComponent<Rigidbody>().isKinematic = true;
 			Make("Target" + i, civilian, true, 0, 0, 2, false, "civiltarget");
-			Make("Money" + i, path, false, 3, 0, 1, true, "wallet");
-			CivilianDeathScript death = civilian.AddComponent<CivilianDeathScript>();
-			death.objectivetext = objective;
-			death.typetext = typing;
-			death.sound = sound;
+			// Path2 drops a phone, the others a wallet.
+			Make("Money" + i, path, false, 3, 0, 1, true, i == 2 ? "mobile" : "wallet");
+			Death(civilian, objective, typing, sound);
 			CivilianDetector detector = civilian.AddComponent<CivilianDetector>();
 			detector.origin = civilian;
 			detector.Civilian = civilian;
@@ -283,11 +293,7 @@ public static class Scenes
 		employeePath.AddComponent<MoveAnimator>();
 		GameObject employee = Make("Employee", employeePath, true, 0, 0, 0, false, "civil");
 		employee.AddComponent<Rigidbody>().isKinematic = true;
-		CivilianDeathScript banker = employee.AddComponent<CivilianDeathScript>();
-		banker.dolarbag = Make("DolarBag", levels.banktarget, false, 0, 5, 1, true, "dolar");
-		banker.objectivetext = objective;
-		banker.typetext = typing;
-		banker.sound = sound;
+		Death(employee, objective, typing, sound).dolarbag = Make("DolarBag", levels.banktarget, false, 0, 5, 1, true, "dolar");
 
 		GameObject traffic = Make("TrafficCar", null, true, 0, -100, 3, false, "TrafficCar");
 		traffic.AddComponent<NavMeshAgent>().speed = 8;

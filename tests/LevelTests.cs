@@ -48,39 +48,39 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void WalletsScoreAndTheLastShowsTheFinalDestination()
+	public void PhoneAndWalletScoreAndTheLastShowsTheFinalDestination()
 	{
 		PlayerPrefs.SetInt("score", 1000);
 		Level(1);
+		Find("Money2").SetActive(true);
+		Move("Player", -137, 0);
+		int phone = PlayerPrefs.GetInt("score");
+		Assert.InRange(phone, 1000, 1300);
+		Assert.Equal(phone.ToString(), Get<Text>("CashText").text);
+		Assert.Equal(1, PlayerPrefs.GetInt("totalmobile"));
+		Assert.False(Find("Money2").activeSelf);
+		Assert.False(Find("FinalDestination").activeSelf);
 		Find("Money1").SetActive(true);
 		Get<Animation>("Dollar").Stop();
 		Move("Player", -117, 0);
 		int score = PlayerPrefs.GetInt("score");
-		Assert.InRange(score, 1100, 1400);
+		Assert.InRange(score - phone, 100, 400);
 		Assert.Equal(0, score % 100);
 		Assert.Equal(score.ToString(), Get<Text>("CashText").text);
 		Assert.False(Find("Money1").activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("totalwallet"));
 		Assert.True(Get<Animation>("Dollar").isPlaying);
-		Assert.False(Find("FinalDestination").activeSelf);
-		Find("Money2").SetActive(true);
-		Move("Player", -137, 0);
 		Assert.Equal(2, Gangsterworking.targets);
 		Assert.True(Find("FinalDestination").activeSelf);
 	}
 
 	[Fact]
-	public void PhoneAndCashShowTheFinalDestinationInOtherLevels()
+	public void CashShowsTheFinalDestinationBeforeTheLastPickup()
 	{
 		Level(1);
-		Scenes.Make("Phone", null, true, 0, 30, 1, true, "mobile");
-		Move("Player", 0, 30);
-		Assert.InRange(PlayerPrefs.GetInt("score"), 0, 300);
-		Assert.Equal(1, PlayerPrefs.GetInt("totalmobile"));
-		Assert.False(Find("FinalDestination").activeSelf);
 		Scenes.Make("Cash", null, true, 0, 40, 1, true, "dolar");
 		Move("Player", 0, 40);
-		Assert.Equal(2, Gangsterworking.targets);
+		Assert.Equal(1, Gangsterworking.targets);
 		Assert.Equal(1, PlayerPrefs.GetInt("totalCash"));
 		Assert.True(Find("FinalDestination").activeSelf);
 	}
@@ -148,7 +148,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void MeetingACivilianStopsItAndTypesTheObjective()
+	public void MeetingACivilianStopsItAndAShotStillDropsItsMoney()
 	{
 		Level(1);
 		EngineHost.Run(4.5f);
@@ -160,6 +160,12 @@ public class LevelTests : Play
 		Assert.True(Find("Standing1").transform.forward.x < -0.99f);
 		Frames(3);
 		Assert.Equal("K", Get<Text>("ObjectiveText").text);
+		Find("Standing1").SendMessage("checktarget", Find("Standing1"));
+		Assert.False(Get<Rigidbody>("StandingBones1").isKinematic);
+		Assert.True(Find("Money1").activeSelf);
+		EngineHost.Run(1.1f);
+		Assert.False(Find("Path1").activeSelf);
+		Assert.True(Find("Money1").activeSelf);
 	}
 
 	[Fact]

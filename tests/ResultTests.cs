@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,7 +7,7 @@ public class ResultTests : Play
 {
 	static GameCompleteScript Complete { get { return Get<GameCompleteScript>("GameCompleteScript"); } }
 	static GameController Game { get { return Get<GameController>("GameController"); } }
-	static Timer Clock { get { return Get<Timer>("Timer"); } }
+	static Timer Clock { get { return Complete.time; } }
 	static AudioSource Music { get { return Get<SoundManager>("SoundManager").source1; } }
 
 	[Fact]
@@ -129,7 +130,7 @@ public class ResultTests : Play
 	}
 
 	[Fact]
-	public void TimerCallsTimeUpAtZero()
+	public void TimerCallsTimeUpOnceAtZero()
 	{
 		Level(1);
 		Clock.min = 0;
@@ -140,6 +141,8 @@ public class ResultTests : Play
 		EngineHost.Run(0.2f);
 		Assert.True(Find("TimeUp").activeSelf);
 		Assert.Equal(0f, Time.timeScale);
+		Frames(5);
+		Assert.Single(Regex.Matches(log.ToString(), "showAd interstitial-gameplay-end"));
 	}
 
 	[Fact]
