@@ -20,7 +20,7 @@ public class GoogleAnalyticsV4 : MonoBehaviour
 	}
 }
 
-public enum MoPubAdPosition { TOP_CENTER, BOTTOM_CENTER }
+public enum MoPubAdPosition { BOTTOM_CENTER }
 
 public static class MoPubAds
 {

@@ -1,5 +1,4 @@
 using EVP;
-using SWS;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;

@@ -4,21 +4,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	// An axis-aligned box: center is its offset from the object's position, size its extent in world units.
+	// An axis-aligned box on the object's position, size its extent in world units.
 	public class Collider : Component
 	{
 		static int lastId;
 		internal int id = ++lastId;
-		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		internal bool Live { get { return enabled && gameObject.activeInHierarchy; } }
+		internal bool Live { get { return gameObject.activeInHierarchy; } }
 
 		internal bool Holds(Vector3 p, int axis)
 		{
-			float c = transform.position[axis] + center[axis], h = size[axis] * 0.5f;
+			float c = transform.position[axis], h = size[axis] * 0.5f;
 			return p[axis] >= c - h && p[axis] <= c + h;
 		}
 
@@ -26,7 +24,7 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < 3; i++)
 			{
-				float d = (transform.position[i] + center[i]) - (other.transform.position[i] + other.center[i]);
+				float d = transform.position[i] - other.transform.position[i];
 				if (System.Math.Abs(d) >= (size[i] + other.size[i]) * 0.5f) return false;
 			}
 			return true;
@@ -48,7 +46,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -76,7 +73,7 @@ namespace UnityEngine
 				float near = 0f, far = float.PositiveInfinity;
 				for (int i = 0; i < 3 && near <= far; i++)
 				{
-					float lo = c.transform.position[i] + c.center[i] - c.size[i] * 0.5f, hi = lo + c.size[i];
+					float lo = c.transform.position[i] - c.size[i] * 0.5f, hi = lo + c.size[i];
 					if (System.Math.Abs(d[i]) < 1e-9f)
 					{
 						if (origin[i] < lo || origin[i] > hi) near = float.PositiveInfinity;
@@ -90,7 +87,6 @@ namespace UnityEngine
 				{
 					best = near;
 					hitInfo.collider = c;
-					hitInfo.distance = near;
 					hitInfo.point = origin + d * near;
 				}
 			}
