@@ -41,7 +41,8 @@ public class LevelTests : Play
 		EngineHost.Run(0.9f);
 		Assert.True(Find("GO").activeSelf);
 		Assert.False(Constants.gameStart);
-		EngineHost.Run(0.2f);
+		Time.timeScale = 0.5f;
+		EngineHost.Run(0.4f);
 		Assert.False(Find("GO").activeSelf);
 		Assert.True(Constants.gameStart);
 		Assert.Equal(1f, Time.timeScale);

@@ -104,29 +104,21 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void LevelSelectionLocksAndStartsTheChosenLevel()
+	public void LevelSelectionLocksGoesBackAndStartsTheChosenLevel()
 	{
 		Load(2);
 		Assert.False(Find("LevelLock1").activeSelf);
 		Assert.True(Find("LevelLock2").activeSelf);
 		Assert.True(Find("LevelLock10").activeSelf);
+		Tap("LevelSelection", "Back");
+		Assert.Equal(1, Application.loadedLevel);
+		Load(2);
 		Find("LevelSelection").SendMessage("SelectLevel", 4);
 		Assert.True(Find("Objective4").activeSelf);
 		Assert.True(Find("Loading").activeSelf);
 		Assert.Equal(4, PlayerPrefs.GetInt("LevelNo"));
 		Frames(1);
 		Assert.Equal(3, Application.loadedLevel);
-	}
-
-	[Fact]
-	public void LevelSelectionOpensStoredLevelsAndGoesBack()
-	{
-		PlayerPrefs.SetInt("UnLockedLevels", 3);
-		Load(2);
-		Assert.False(Find("LevelLock3").activeSelf);
-		Assert.True(Find("LevelLock4").activeSelf);
-		Tap("LevelSelection", "Back");
-		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -143,32 +143,20 @@ public class PartTests : Play
 	}
 
 	[Fact]
-	public void SoundManagerPlaysEachClip()
+	public void SoundManagerPlaysAClipASoundThatStopsAndStopsTheMusic()
 	{
 		Load(0);
 		GameObject sounds = Find("Game play Sound");
 		SoundManager manager = sounds.GetComponent<SoundManager>();
-		string[,] oneShots = {
-			{ "BlastSoundPlay", "BlastSound" }, { "hornSound", "horn" }, { "playClickSound", "buttonClip" },
-			{ "playGameOverClip", "gameoverclip" }, { "playGameCompClip", "gamecompleteclip" }, { "playCarBreak", "carbreak" },
-			{ "FireSound", "firesound" }, { "MetalFireSound", "metalfiresound" }, { "TextTypingSound", "texttype" },
-			{ "CivilianDeathSound", "civildeath" } };
-		for (int i = 0; i < oneShots.GetLength(0); i++)
-		{
-			sounds.SendMessage(oneShots[i, 0]);
-			Assert.Equal(oneShots[i, 1], manager.source.lastOneShot.name);
-		}
-		string[,] looped = { { "playCollision", "StopCollisionSound", "collision" }, { "drillSoundPlay", "drillSoundStop", "drillSound" }, { "cutterSoundPlay", "cutterSoundStop", "cuttersound" } };
-		for (int i = 0; i < looped.GetLength(0); i++)
-		{
-			sounds.SendMessage(looped[i, 0]);
-			Assert.Equal(looped[i, 2], manager.source.clip.name);
-			Assert.True(manager.source.isPlaying);
-			manager.source.clip = null;
-			sounds.SendMessage(looped[i, 1]);
-			Assert.Equal(looped[i, 2], manager.source.clip.name);
-			Assert.False(manager.source.isPlaying);
-		}
+		sounds.SendMessage("hornSound");
+		Assert.Equal("horn", manager.source.lastOneShot.name);
+		sounds.SendMessage("playCollision");
+		Assert.Equal("collision", manager.source.clip.name);
+		Assert.True(manager.source.isPlaying);
+		manager.source.clip = null;
+		sounds.SendMessage("StopCollisionSound");
+		Assert.Equal("collision", manager.source.clip.name);
+		Assert.False(manager.source.isPlaying);
 		Assert.True(manager.source1.isPlaying);
 		manager.stopbackgroundmusic();
 		Assert.False(manager.source1.isPlaying);

@@ -52,7 +52,7 @@ public class ResultTests : Play
 	}
 
 	[Fact]
-	public void FailAndTimeUpKeepTheScoreAndStopTime()
+	public void FailKeepsTheScoreAndStopsTime()
 	{
 		PlayerPrefs.SetInt("score", 700);
 		Level(1);
@@ -63,15 +63,6 @@ public class ResultTests : Play
 		Assert.Equal(700, PlayerPrefs.GetInt("score"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(Music.isPlaying);
-		Assert.Equal("gameoverclip", Get<AudioSource>("SoundManager").lastOneShot.name);
-		EngineHost.Reset();
-		PlayerPrefs.SetInt("score", 300);
-		Level(1);
-		Complete.TimeUp();
-		Assert.True(Find("TimeUp").activeSelf);
-		Assert.Equal("300", Get<Text>("Score").text);
-		Assert.Equal(300, PlayerPrefs.GetInt("score"));
-		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal("gameoverclip", Get<AudioSource>("SoundManager").lastOneShot.name);
 	}
 

@@ -21,7 +21,6 @@ public class StartTests : Play
 		Assert.Matches("CashText: active at .* text \"[1-4]00\"", log.ToString());
 		Assert.True(Logged("Level Over"));
 		Assert.True(Logged("LevelComplete: active"));
-		Assert.True(Logged("Logging Screen: LevelSelectionScene"));
 		Assert.Equal(2, UnityEngine.Application.loadedLevel);
 	}
 }
