@@ -96,8 +96,8 @@ public class PerfectParking : MonoBehaviour {
 
 
 	/// <summary>
-	/// Leaving any one spot cancels progress: the flag, bar, text and coroutines are reset. Parking
-	/// must then be rebuilt on all four spots.
+	/// Leaving any one spot cancels progress: the flag, bar, text and parking delay are reset; a
+	/// crash's fail screen still comes. Parking must then be rebuilt on all four spots.
 	/// </summary>
 	void OnTriggerExit(Collider coll) 
 	{	
@@ -109,7 +109,7 @@ public class PerfectParking : MonoBehaviour {
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
-			StopAllCoroutines();
+			StopCoroutine("checkParkingDelay");
 
 		}
 		
@@ -120,7 +120,7 @@ public class PerfectParking : MonoBehaviour {
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
-			StopAllCoroutines();
+			StopCoroutine("checkParkingDelay");
 
 		}
 		
@@ -131,7 +131,7 @@ public class PerfectParking : MonoBehaviour {
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
-			StopAllCoroutines();
+			StopCoroutine("checkParkingDelay");
 
 		}
 		
@@ -142,7 +142,7 @@ public class PerfectParking : MonoBehaviour {
 			count=3;
 			parkingimage.GetComponent<Image>().fillAmount=0;
 			text.SetActive(false);
-			StopAllCoroutines();
+			StopCoroutine("checkParkingDelay");
 
 		}
 		

@@ -243,12 +243,16 @@ public class CarTests : Play
 	public void HittingTrafficFailsTheLevelSixSecondsLater()
 	{
 		Level(1);
-		Move("TrafficCar", 102, 0);
+		Frames(1);
+		Move("Vehicle0", 20, 320);
+		Move("TrafficCar", 22, 320);
 		AudioSource source = Get<AudioSource>("SoundManager");
 		Assert.Equal("collision", source.clip.name);
 		Assert.True(source.isPlaying);
 		Assert.False(Find("Controls").activeSelf);
-		Frames(10);
+		// Rolling off the parking spot after the crash still ends in the fail screen.
+		Move("Vehicle0", 60, 320);
+		Frames(9);
 		Assert.True(Cam("Vehicle0", 0).localRotation.eulerAngles.y > 1f);
 		EngineHost.Run(5.7f);
 		Assert.False(Find("LevelFail").activeSelf);
