@@ -210,13 +210,12 @@ public class Gangsterworking : MonoBehaviour
 		{	
 		
 			targets++;
-			// Unlike the wallet case, the else branch here also runs before the last pickup, so
-			// the final destination shows on every cash pickup.
+			// As with a wallet, only the last pickup reveals a theft car or the final destination.
 			if((targets == LevelManager.totaltargets) && ((PlayerPrefs.GetInt("LevelNo")==2) || (PlayerPrefs.GetInt("LevelNo")==3)||(PlayerPrefs.GetInt("LevelNo")==4) ||(PlayerPrefs.GetInt("LevelNo")==6)||(PlayerPrefs.GetInt("LevelNo")==9)))
 			{
 				int niw =  UnityEngine.Random.Range(0, 3);
 				theftCarsTarget[niw].SetActive(true);
-			}else
+			}else if(targets == LevelManager.totaltargets)
 			{
 				finaldestine.SetActive(true);
 			}

@@ -76,13 +76,16 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void CashShowsTheFinalDestinationBeforeTheLastPickup()
+	public void CashShowsTheFinalDestinationOnlyAtTheLastPickup()
 	{
 		Level(1);
 		Scenes.Make("Cash", null, true, 0, 40, 1, true, "dolar");
+		Scenes.Make("MoreCash", null, true, 0, 60, 1, true, "dolar");
 		Move("Player", 0, 40);
 		Assert.Equal(1, Gangsterworking.targets);
 		Assert.Equal(1, PlayerPrefs.GetInt("totalCash"));
+		Assert.False(Find("FinalDestination").activeSelf);
+		Move("Player", 0, 60);
 		Assert.True(Find("FinalDestination").activeSelf);
 	}
 
