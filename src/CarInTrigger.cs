@@ -25,8 +25,7 @@ public class CarInTrigger : MonoBehaviour {
     public GameObject GreenC10;
 
     /// <summary>
-    /// Set when the player enters the zone and cleared only after a switch happens. Leaving the
-    /// zone hides the button but keeps this true.
+    /// Set when the player enters the zone, cleared when a switch happens or the player leaves.
     /// </summary>
     bool Triggered;
     public GameObject CarControls1;
@@ -601,14 +600,15 @@ public class CarInTrigger : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hides the button when the player leaves but does not clear Triggered, so a press made
-    /// afterwards can still switch to this car.
+    /// Hides the button and disarms the zone when the player leaves, so a press made in another
+    /// car's zone switches to that car only.
     /// </summary>
     void OnTriggerExit(Collider C)
     {
         if(C.gameObject.tag == "Player")
         {
             CarInButon.SetActive(false);
+            Triggered = false;
         }
     }
 

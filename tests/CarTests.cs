@@ -161,17 +161,19 @@ public class CarTests : Play
 	}
 
 	[Fact]
-	public void LeavingAZoneHidesTheButtonButKeepsItArmed()
+	public void LeavingAZoneHidesTheButtonAndDisarmsIt()
 	{
 		CarInOutControl inout = CarZones();
 		Frames(1);
-		Move("Character", 101.5f, 100);
+		Move("Character", 151.5f, 100);
 		Move("Character", 0, 0);
 		Assert.False(Find("CarInBtn").activeSelf);
+		Move("Character", 101.5f, 100);
 		inout.CarButtonController(Get<Button>("CarInBtn"));
 		Frames(1);
 		Assert.Equal(2, CarInTrigger.CarNumber);
 		Assert.True(Find("CarControls2").activeSelf);
+		Assert.False(Find("CarControls3").activeSelf);
 	}
 
 	[Fact]
