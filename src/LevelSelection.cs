@@ -66,8 +66,8 @@ public class LevelSelection : MonoBehaviour
 
     private void DefaultMissionSlection()
     {
-       // Requires defaultmissions to have an entry for every vehicle index, 0 to 4.
-       PlayerPrefs.SetString("mission", defaultmissions[PlayerPrefs.GetInt("vehicle")]);
+       // The shown vehicle's default mission; requires an entry for every vehicle index, 0 to 4.
+       PlayerPrefs.SetString("mission", defaultmissions[vehiclenum]);
     }
     void SetVehicleLock()
     {

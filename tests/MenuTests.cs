@@ -84,6 +84,7 @@ public class MenuTests : Play
 		Assert.True(Find("Lock1_1").activeSelf);
 		Assert.False(Find("Lock1_2").activeSelf);
 		Assert.True(Get<Animation>("Mission1_3").isPlaying);
+		Assert.Equal("Mission1_0", PlayerPrefs.GetString("mission"));
 		Tap("LevelSelection", "SetMission", "Mission1_2");
 		Assert.Equal("Mission1_2", PlayerPrefs.GetString("mission"));
 		Tap("LevelSelection", "Next");
