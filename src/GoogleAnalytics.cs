@@ -24,10 +24,8 @@ public class GoogleAnalytics : MonoBehaviour {
                 {
                     GameObject newaudioObj = new GameObject("_googleAnalytics");
                     GameObject.DontDestroyOnLoad(newaudioObj);
-                    // AddComponent runs Awake on the new component, and Awake already calls
-                    // Instantiate. Instantiate is then called a second time here.
+                    // AddComponent runs Awake on the new component, and Awake calls Instantiate.
                     _instance = newaudioObj.AddComponent<GoogleAnalytics>();
-                    _instance.Instantiate();
                 }
             }
             return _instance;

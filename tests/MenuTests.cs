@@ -156,6 +156,11 @@ public class MenuTests : Play
 		Assert.Equal(new string[] { "session", "screen MainMenu", "screen CarSelection", "screen MainMenu", "screen MainMenu" }, GoogleAnalyticsV4.sent.ToArray());
 		GoogleAnalytics.instance.SendEvent(GameAnalytics_Events.LevelEnded);
 		Assert.Equal("event Event_TEST_CAT Event_TEST_ACTION LevelEnded 1", GoogleAnalyticsV4.sent[5]);
+		// With no analytics object in the scene, a new one is made; having no session, it sends nothing.
+		EngineHost.Reset();
+		Assert.Equal("_googleAnalytics", GoogleAnalytics.instance.name);
+		GoogleAnalytics.instance.SendlogForView(GameAnalytics_Views.MainMenu);
+		Assert.Empty(GoogleAnalyticsV4.sent);
 	}
 
 	[Fact]
