@@ -170,6 +170,7 @@ public class GameController : MonoBehaviour {
 	}
 	public void ResumebtnClicked()
 	{
+		Constants.gamePause = false;
 		generalcontrolls.SetActive(true);
 		pausedialog.SetActive(false);
 		sound1.playClickSound();
