@@ -117,8 +117,8 @@ public class GameCompleteScript : MonoBehaviour
 		// also skips setScore, so the score is stored and time is frozen only on the first call.
 		if(!done)
 		{
-			// Because the test is <= 10, a stored value of 10 can still climb to 11.
-			if(PlayerPrefs.GetInt("UnLockedLevels",1)<=10)
+			// With all ten levels unlocked, the count stays at 10.
+			if(PlayerPrefs.GetInt("UnLockedLevels",1)<10)
 			{
 				int a = PlayerPrefs.GetInt("UnLockedLevels",1)+1;
 				PlayerPrefs.SetInt("UnLockedLevels",a);

@@ -48,7 +48,7 @@ public class ResultTests : Play
 		Complete.LevelComp();
 		Assert.False(Find("NextBtn").activeSelf);
 		Assert.Equal(11, PlayerPrefs.GetInt("LevelNo"));
-		Assert.Equal(11, PlayerPrefs.GetInt("UnLockedLevels"));
+		Assert.Equal(10, PlayerPrefs.GetInt("UnLockedLevels"));
 	}
 
 	[Fact]
