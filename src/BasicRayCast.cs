@@ -13,7 +13,7 @@ public class BasicRayCast : MonoBehaviour {
 	
 	public event Action<RaycastHit> Ray_Started_HittingCollider;
 	public event Action<RaycastHit> Ray_Ended_RayHittingCollider;
-	private bool triggerCheck1;
+	private bool wasHitting;
 
 	// Use this for initialization
 	void Start () 
@@ -44,18 +44,18 @@ public class BasicRayCast : MonoBehaviour {
 			}
 
 			//used to check there is a collision
-			triggerCheck1 = true;
+			wasHitting = true;
 		}
 		else
 		{
 			// null, so we still poll for a hit
 			rayHitCollider = null;
 
-			// triggerCheck1 makes the end event fire once per hit-to-miss change. It passes the
+			// wasHitting makes the end event fire once per hit-to-miss change. It passes the
 			// last stored hit info, since this frame had no hit.
-			if(triggerCheck1 && Ray_Ended_RayHittingCollider != null)
+			if(wasHitting && Ray_Ended_RayHittingCollider != null)
 			{
-				triggerCheck1 = false;
+				wasHitting = false;
 				Ray_Ended_RayHittingCollider(rayHitInfo);
 			}
 		}

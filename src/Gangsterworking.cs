@@ -152,8 +152,8 @@ public class Gangsterworking : MonoBehaviour
 				{
 					// Random.Range with ints leaves out the upper bound, so this gives 0 to 2 and
 					// theftCarsTarget needs at least 3 entries.
-					int niw =  UnityEngine.Random.Range(0, 3);
-					theftCarsTarget[niw].SetActive(true);
+					int carindex =  UnityEngine.Random.Range(0, 3);
+					theftCarsTarget[carindex].SetActive(true);
 				}else
 				{
 					finaldestine.SetActive(true);
@@ -213,8 +213,8 @@ public class Gangsterworking : MonoBehaviour
 			// As with a wallet, only the last pickup reveals a theft car or the final destination.
 			if((targets == LevelManager.totaltargets) && ((PlayerPrefs.GetInt("LevelNo")==2) || (PlayerPrefs.GetInt("LevelNo")==3)||(PlayerPrefs.GetInt("LevelNo")==4) ||(PlayerPrefs.GetInt("LevelNo")==6)||(PlayerPrefs.GetInt("LevelNo")==9)))
 			{
-				int niw =  UnityEngine.Random.Range(0, 3);
-				theftCarsTarget[niw].SetActive(true);
+				int carindex =  UnityEngine.Random.Range(0, 3);
+				theftCarsTarget[carindex].SetActive(true);
 			}else if(targets == LevelManager.totaltargets)
 			{
 				finaldestine.SetActive(true);
@@ -222,9 +222,9 @@ public class Gangsterworking : MonoBehaviour
 			coll.gameObject.SetActive(false);
 			PlayerPrefs.SetInt("totalCash",PlayerPrefs.GetInt("totalCash",0)+1);
 			// Gives 15 to 49, so cash is worth 1,500 to 4,900.
-			int temp = UnityEngine.Random.Range(15,50);
-			cash.text =(PlayerPrefs.GetInt("score",0)+temp*100).ToString();
-			PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score",0)+temp*100);
+			int cashrand = UnityEngine.Random.Range(15,50);
+			cash.text =(PlayerPrefs.GetInt("score",0)+cashrand*100).ToString();
+			PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score",0)+cashrand*100);
 			dollar.GetComponent<Animation> ().Play ();
 	    }
 	}

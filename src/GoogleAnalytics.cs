@@ -22,10 +22,10 @@ public class GoogleAnalytics : MonoBehaviour {
 
                 if (_instance == null)
                 {
-                    GameObject newaudioObj = new GameObject("_googleAnalytics");
-                    GameObject.DontDestroyOnLoad(newaudioObj);
+                    GameObject newAnalyticsObj = new GameObject("_googleAnalytics");
+                    GameObject.DontDestroyOnLoad(newAnalyticsObj);
                     // AddComponent runs Awake on the new component, and Awake calls Instantiate.
-                    _instance = newaudioObj.AddComponent<GoogleAnalytics>();
+                    _instance = newAnalyticsObj.AddComponent<GoogleAnalytics>();
                 }
             }
             return _instance;

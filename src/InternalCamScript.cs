@@ -11,7 +11,7 @@ public class InternalCamScript : MonoBehaviour {
 	public GameObject[] Cameras;
 	public GameObject TargetVehicle;
 	public GameObject intrnalCm,driverfrontcam,RightCam,leftCam;
-	GameObject temp;
+	GameObject currentvehicle;
 	public SoundManager sound1;
 	
 	// Use this for initialization
@@ -28,11 +28,11 @@ public class InternalCamScript : MonoBehaviour {
 		// A kinematic Maincar counts as not driven, so the lookup falls back to the truck.
 		if(GameObject.FindGameObjectWithTag("Maincar")&&!GameObject.FindGameObjectWithTag("Maincar").GetComponent<Rigidbody>().isKinematic)
 		{
-			temp = GameObject.FindGameObjectWithTag("Maincar");
+			currentvehicle = GameObject.FindGameObjectWithTag("Maincar");
 		}
 		else
 		{
-			temp = GameObject.FindGameObjectWithTag("Trucks");
+			currentvehicle = GameObject.FindGameObjectWithTag("Trucks");
 		}
 	}
 	public void IntercamEn()

@@ -13,7 +13,7 @@ public class LevelManager : MonoBehaviour
     int strtcount = 0;
 	public static bool play = false;
 	public bool adjustCamDistance;
-	Image Sp;
+	Image namesimage;
 	public SelectVehicle vehicle;
 	public GameObject[] civilstargets;
 	public GameObject[] theftCarsTarget;
@@ -171,17 +171,17 @@ public class LevelManager : MonoBehaviour
     private void MoveTheLevelNumber()
     {
         Debug.Log("level number move");
-		Sp = GameObject.Find ("Names").GetComponent<Image> ();
-		Sprite strt = Resources.Load ("Names/l" + PlayerPrefs.GetInt ("LevelNo"), typeof(Sprite)) as Sprite;
-		Sp.sprite = strt;
+		namesimage = GameObject.Find ("Names").GetComponent<Image> ();
+		Sprite levelname = Resources.Load ("Names/l" + PlayerPrefs.GetInt ("LevelNo"), typeof(Sprite)) as Sprite;
+		namesimage.sprite = levelname;
 		// Slides the level name in over 2.5 s, then MoveBack slides it out; iTween finds the
 		// callbacks by name on this object.
-		iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
+		iTween.MoveTo (namesimage.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
     }
 
     void MoveBack()
 	{
-			iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", -800.9f, "time", 1f, "islocal", true, "oncomplete", "PlayObjectiveDialoge", "oncompletetarget", gameObject));
+			iTween.MoveTo (namesimage.gameObject, iTween.Hash ("x", -800.9f, "time", 1f, "islocal", true, "oncomplete", "PlayObjectiveDialoge", "oncompletetarget", gameObject));
 
     }
     private void PlayObjectiveDialoge()

@@ -10,9 +10,9 @@ public class LineDraw : MonoBehaviour
         // in Update.
         GetComponent<BasicRayCast>().Ray_Started_HittingCollider += RayHitting;
     }
-    void RayHitting(RaycastHit Rays)
+    void RayHitting(RaycastHit hit)
     {
-        _line.SetPosition(1, Rays.point);
+        _line.SetPosition(1, hit.point);
     }
     void Update()
     {

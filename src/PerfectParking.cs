@@ -15,7 +15,7 @@ public class PerfectParking : MonoBehaviour {
 	bool done=false;
 	public ArrowTarget arrow;
 	bool parkingstart=false;
-	bool done1=false;
+	bool parkingdone=false;
 	public GameObject controls;
 	public GameObject parkingimage;
 
@@ -52,10 +52,10 @@ public class PerfectParking : MonoBehaviour {
 		}
 
 
-		// done1 lets completion fire only once per level. The flags and bar are then cleared
+		// parkingdone lets completion fire only once per level. The flags and bar are then cleared
 		// before the arrow moves on.
-		if (!done1 && parkingimage.GetComponent<Image>().fillAmount==1) {
-			done1=true;
+		if (!parkingdone && parkingimage.GetComponent<Image>().fillAmount==1) {
+			parkingdone=true;
 			parkingstart=false;
 			park1=false;
 			park2=false;
