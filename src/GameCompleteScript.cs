@@ -118,10 +118,9 @@ public class GameCompleteScript : MonoBehaviour
 		if(!done)
 		{
 			// With all ten levels unlocked, the count stays at 10.
-			if(PlayerPrefs.GetInt("UnLockedLevels",1)<10)
+			if(PlayerPrefs.GetInt("UnLockedLevels",GameConfigurations.UnlockedLevelsAtStart)<10)
 			{
-				int a = PlayerPrefs.GetInt("UnLockedLevels",1)+1;
-				PlayerPrefs.SetInt("UnLockedLevels",a);
+				PlayerPrefs.SetInt("UnLockedLevels",PlayerPrefs.GetInt("UnLockedLevels",GameConfigurations.UnlockedLevelsAtStart)+1);
 			}
 			setScore(scre);
 			PlayerPrefs.SetInt("score",scre);
@@ -134,8 +133,7 @@ public class GameCompleteScript : MonoBehaviour
 			Debug.Log("playerpref value in gamecomplete : "+PlayerPrefs.GetInt("LevelNo"));
 			if(PlayerPrefs.GetInt("LevelNo")<=10)
 			{
-				int a= PlayerPrefs.GetInt ("LevelNo")+1;
-			    PlayerPrefs.SetInt("LevelNo",a);
+				PlayerPrefs.SetInt("LevelNo",PlayerPrefs.GetInt ("LevelNo")+1);
 			}
 			done=true;
 		}

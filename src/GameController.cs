@@ -194,8 +194,7 @@ public class GameController : MonoBehaviour {
 		// level being played, this steps it back so the restart replays the same level.
 		if(((PlayerPrefs.GetInt("LevelNo")>=1 ) && LevelManager.levelnumber!=PlayerPrefs.GetInt("LevelNo")))
 		{
-			int a = PlayerPrefs.GetInt ("LevelNo")-1;
-			PlayerPrefs.SetInt("LevelNo",a);
+			PlayerPrefs.SetInt("LevelNo",PlayerPrefs.GetInt ("LevelNo")-1);
 		}
 		SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
 	}

@@ -31,7 +31,7 @@ public class LevelSelectionScriptNew : MonoBehaviour
     {
         // Levels below the "UnLockedLevels" count stay open; with nothing saved only the first
         // level is open.
-        for (int i = PlayerPrefs.GetInt("UnLockedLevels", 1); i < levelsLock.Length; i++)
+        for (int i = PlayerPrefs.GetInt("UnLockedLevels", GameConfigurations.UnlockedLevelsAtStart); i < levelsLock.Length; i++)
         {
             levelsLock[i].SetActive(true);
         }

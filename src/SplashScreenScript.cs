@@ -7,11 +7,6 @@ public class SplashScreenScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		bool showSplash=true;
-		if (showSplash) {
-			
-		}
-		
 		// Invoke finds the method by name, so renaming replaceScene stops the switch to scene 3
 		// after 1.5 s.
 		Invoke ("replaceScene", 1.5f);
