@@ -117,8 +117,7 @@ public class Gangsterworking : MonoBehaviour
 	}
 
 	/// <summary>
-	/// After 15 seconds this undoes the civilian stop made in OnCollisionEnter. Nothing in the
-	/// shown code starts it.
+	/// After 15 seconds this undoes the civilian stop made in OnCollisionEnter. Nothing starts it.
 	/// </summary>
 	IEnumerator RunFast(GameObject obj)
 	{
